@@ -72,6 +72,7 @@ namespace ClientLib
                 || booleanParameters.Contains("disableUpdateCheck"),
                 WaitForInstallerLock = booleanParameters.Contains(StarterParameter.PARAM_WAIT_FOR_INSTALLER_LOCK),
                 DebugJavaRemote = booleanParameters.Contains(StarterParameter.PARAM_DEBUG_JAVA_REMOTE),
+                JavaParameters = javaParameters,
             };
 
             if (parameters.ContainsKey(GlobalParameter.PARAM_PROFILE_NAME))
