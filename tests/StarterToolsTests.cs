@@ -22,7 +22,7 @@ namespace ClientLib.Tests
         [Theory]
         [InlineData("--profileName", "demo", "demo")]
         [InlineData("--clientBasePath", "clients/second", "second")]
-        [InlineData("--unused", "x", ClientEnvironment.DEFAULT_PROFILE_NAME)]
+        [InlineData("--unused", "x", "default")]
         public void ProfileNameFromOptionBasePathOrDefault(string option, string value, string expected)
         {
             Assert.Equal(expected, StarterTools.ParseOptions(new[] { option, value, "--dmsBasePath", "dms" }).ProfileName);
