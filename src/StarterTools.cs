@@ -91,7 +91,7 @@ namespace ClientLib
                 DirectoryInfo homePath = ClientUtils.GetAssemblyLocation().Parent;
                 // The launcher's parent folder is used as the profile name only when it lies
                 // directly under the roaming "Obdalor" folder.
-                if (homePath != null && commoDataPath.FullName.Equals(homePath.Parent.FullName))
+                if (homePath != null && commoDataPath.FullName.Equals(homePath.Parent?.FullName))
                 {
                     options.ProfileName = homePath.Name;
                 }

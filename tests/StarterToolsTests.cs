@@ -1,4 +1,6 @@
 using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
 using ClientLib;
 using Xunit;
 
@@ -26,6 +28,18 @@ namespace ClientLib.Tests
         public void ProfileNameFromOptionBasePathOrDefault(string option, string value, string expected)
         {
             Assert.Equal(expected, StarterTools.ParseOptions(new[] { option, value, "--dmsBasePath", "dms" }).ProfileName);
+        }
+
+        [Fact]
+        public void DefaultProfileWhenLauncherSitsBelowRoot()
+        {
+            // A copy of the library directly in the temp folder, one level below the root.
+            string copy = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dll");
+            File.Copy(typeof(StarterTools).Assembly.Location, copy);
+            Assembly loaded = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(copy);
+            object options = loaded.GetType("ClientLib.StarterTools").GetMethod("ParseOptions").Invoke(null, new object[] { new[] { "--dmsBasePath", "dms" } });
+            File.Delete(copy);
+            Assert.Equal("default", options.GetType().GetProperty("ProfileName").GetValue(options));
         }
 
         [Fact]
