@@ -36,9 +36,16 @@ namespace ClientLib.Tests
             // A copy of the library directly in the temp folder, one level below the root.
             string copy = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dll");
             File.Copy(typeof(StarterTools).Assembly.Location, copy);
-            Assembly loaded = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(copy);
-            object options = loaded.GetType("ClientLib.StarterTools").GetMethod("ParseOptions").Invoke(null, new object[] { new[] { "--dmsBasePath", "dms" } });
-            File.Delete(copy);
+            object options;
+            try
+            {
+                Assembly loaded = new AssemblyLoadContext(null).LoadFromAssemblyPath(copy);
+                options = loaded.GetType("ClientLib.StarterTools").GetMethod("ParseOptions").Invoke(null, new object[] { new[] { "--dmsBasePath", "dms" } });
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
             Assert.Equal("default", options.GetType().GetProperty("ProfileName").GetValue(options));
         }
 
